@@ -1,0 +1,15 @@
+using UnityEngine;
+using System;
+
+[Flags]
+public enum tk2dTileFlags
+{
+    None = 0,
+	
+	/// <summary>
+	/// The flags use bits 24 to 26, which leaves the lower bits free for other data.
+	/// </summary>
+	FlipX = 1 << (16 + 8),
+	FlipY = 1 << (16 + 9),
+	Rot90 = 1 << (16 + 10),
+}
