@@ -61,11 +61,12 @@ public static class Program
 	}
 
 	/// <summary>
-	/// Shoots once a second, the first shots missing, until a result screen opens, and returns it.
+	/// Shoots once a second, the first shots missing, until a result screen opens or the game
+	/// freezes, and returns the screen.
 	/// </summary>
 	public static GameObject Play(MainController main, int misses)
 	{
-		for (int shot = 0; Result(main) == null; shot++)
+		for (int shot = 0; Result(main) == null && Time.timeScale > 0; shot++)
 		{
 			Shoot(shot >= misses);
 			Run(1f);
