@@ -25,13 +25,13 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (Behaviour behaviour in Behaviours().Where(b => !b.started))
+			foreach (Behaviour behaviour in Active<Behaviour>().Where(b => !b.started))
 			{
 				behaviour.started = true;
 				Send(behaviour, "Start");
 			}
 			Triggers();
-			foreach (Behaviour behaviour in Behaviours().Where(b => b.started))
+			foreach (Behaviour behaviour in Active<Behaviour>().Where(b => b.started))
 				if (behaviour.alive && behaviour.gameObject.activeSelf)
 					Send(behaviour, "Update");
 			foreach (Timer timer in timers.ToList())
@@ -46,11 +46,11 @@ namespace UnityEngine
 			}
 		}
 
-		static List<Behaviour> Behaviours() { return objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<Behaviour>().ToList(); }
+		static List<T> Active<T>() { return objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().ToList(); }
 
 		static void Triggers()
 		{
-			List<SphereCollider> colliders = objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<SphereCollider>().ToList();
+			List<SphereCollider> colliders = Active<SphereCollider>();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
@@ -58,7 +58,9 @@ namespace UnityEngine
 					SphereCollider a = colliders[i], b = colliders[j];
 					if (a.gameObject == b.gameObject || Vector3.Distance(a.transform.position, b.transform.position) >= a.radius + b.radius)
 						continue;
-					if (now.Add(Tuple.Create<Collider, Collider>(a, b)) && !touching.Contains(Tuple.Create<Collider, Collider>(a, b)))
+					Tuple<Collider, Collider> pair = Tuple.Create<Collider, Collider>(a, b);
+					now.Add(pair);
+					if (!touching.Contains(pair))
 					{
 						Enter(a, b);
 						Enter(b, a);
