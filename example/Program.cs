@@ -26,7 +26,7 @@ public static class Program
 		}
 
 		MainController main = LoadLevel(scene);
-		int modeShown = int.Parse(scene.Substring(5, 1)) - 1;
+		int modeShown = MainController.ModeNumber() - 1;
 		MainController.isPause = true;
 		Run(1f);
 		Console.WriteLine("Paused: pause screen " + main.PauseScreen.activeSelf + ", clock " + Text(main.timerText));
@@ -151,8 +151,8 @@ public static class Program
 		main.LevelFailedScreen = Screen("LevelFailedScreen");
 		main.levelcleared = new AudioClip { name = "LevelCleared" };
 		main.levelfailed = new AudioClip { name = "LevelFailed" };
-		string kind = new[] { "BEAR", "STAG", "RABBIT" }[int.Parse(scene.Substring(5, 1)) - 1];
-		for (int i = 0; i < MainController.AnimalDeathCount[int.Parse(scene.Substring(13)) - 1]; i++)
+		string kind = new[] { "BEAR", "STAG", "RABBIT" }[MainController.ModeNumber() - 1];
+		for (int i = 0; i < MainController.AnimalDeathCount[MainController.LevelNumber() - 1]; i++)
 			Animal(kind, new Vector3(i * 20, 0, 0));
 		Run(FrameTime);
 		return main;
