@@ -15,6 +15,6 @@ public class MarkerRotation : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		transform.localEulerAngles = new Vector3(0, transform.parent.localEulerAngles.y, 0);
+		transform.eulerAngles = new Vector3(0, transform.parent.eulerAngles.y, 0);
 	}
 }

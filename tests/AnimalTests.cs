@@ -108,6 +108,8 @@ public class AnimalTests : GameTest
 		marker.AddComponent<MarkerRotation>();
 		Program.Run(Program.FrameTime);
 
-		Assert.Equal("(0.0, 70.0, 0.0)", marker.transform.localEulerAngles.ToString());
+		// Level in the world, turned only by the parent's yaw.
+		Quaternion level = Quaternion.Euler(new Vector3(0, 70, 0)), actual = marker.transform.rotation;
+		Assert.Equal(1f, System.Math.Abs(level.x * actual.x + level.y * actual.y + level.z * actual.z + level.w * actual.w), 4);
 	}
 }

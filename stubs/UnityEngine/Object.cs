@@ -101,6 +101,7 @@ namespace UnityEngine
 			get { return parent == null ? localRotation : parent.rotation * localRotation; }
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
