@@ -12,7 +12,8 @@ public class AIAnimalGravity : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         CharacterController controller = GetComponent<CharacterController>();
-        // Fall speed grows by 9.8 per second every second and carries over between frames.
+        // Fall speed grows by 9.8 per second every second and carries over between frames until the controller is grounded.
+        if (controller.isGrounded) vSpeed = 0f;
         vSpeed -= gravity * Time.deltaTime;
         controller.Move(new Vector3(0, vSpeed, 0) * Time.deltaTime);
 

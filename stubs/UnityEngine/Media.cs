@@ -86,5 +86,7 @@ namespace UnityEngine
 	public class CharacterController : Collider
 	{
 		public void Move(Vector3 motion) { transform.position = transform.position + motion; }
+		// There is no ground here to stop a move, so nothing is grounded.
+		public bool isGrounded { get { return false; } }
 	}
 }
