@@ -109,8 +109,8 @@ public class MainController : MonoBehaviour
 	{
 		string lvlName = Application.loadedLevelName;
 		string modeNumString = lvlName.Substring(5, 1);
-		int lvlNum = int.Parse(modeNumString);
-		return lvlNum;
+		int modeNum = int.Parse(modeNumString);
+		return modeNum;
 	}
 	/// <summary>
 	/// Marks the cleared level and unlocks the next one in the saved comma list for this mode.
