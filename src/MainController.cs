@@ -334,10 +334,7 @@ public class MainController : MonoBehaviour
 		float minutes = (float)(gameTimeRemaining / 60.0);
 		float seconds = (float)(gameTimeRemaining % 60.0);
 
-		float updatedsTime = Mathf.FloorToInt(minutes);
-		float updateTime = Mathf.FloorToInt(seconds);
-
-		text = String.Format("{0:00}:{1:00}", updatedsTime, updateTime);
+		text = String.Format("{0:00}:{1:00}", Mathf.FloorToInt(minutes), Mathf.FloorToInt(seconds));
 		timerText.GetComponent<tk2dTextMesh>().text = text;
 
 	}
