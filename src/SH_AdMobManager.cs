@@ -3,9 +3,6 @@ using System;
 
 public class SH_AdMobManager : MonoBehaviour
 {
-	public SH_AdMobManager()
-	{
-	}
 	/// <summary>
 	/// Asks for an interstitial early so one may be loaded by the time a level ends.
 	/// </summary>
