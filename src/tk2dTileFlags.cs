@@ -9,7 +9,7 @@ public enum tk2dTileFlags
 	/// <summary>
 	/// The flags use bits 24 to 26, which leaves the lower bits free for other data.
 	/// </summary>
-	FlipX = 1 << (16 + 8),
-	FlipY = 1 << (16 + 9),
-	Rot90 = 1 << (16 + 10),
+	FlipX = 1 << 24,
+	FlipY = 1 << 25,
+	Rot90 = 1 << 26,
 }
